@@ -1,0 +1,13 @@
+/*
+ * The steps of the two-click influence connection that Model.ProcessInfluence runs.
+ */
+namespace Dcide
+{
+    public enum ConnectionState
+    {
+        Idle,
+        WaitingForStart,
+        WaitingForEnd,
+        AbortedIllegal
+    }
+}
