@@ -5,7 +5,7 @@
  * derives the folder and a configuration file name from the executable path and then calls
  * LoadXml. Every push duplicates its IApplicationData snapshot, and each pop returns a duplicate,
  * so callers never hold an object that is still stored on a stack. The dialog helpers record the
- * chosen file in CurrentFileName or CurrentPath, and the static helpers split paths on backslashes
+ * chosen file in CurrentFileName or CurrentPath, and the static helpers split paths on the directory separator
  * and dots. ExportToExcel writes the model's options and CSV data and launches the spreadsheet
  * program it finds in the registry, while SaveImage renders the model to a bitmap sized to the
  * objects' extents.
@@ -237,11 +237,11 @@ namespace Dcide
                                         set { currentFileName = value; CurrentPath = GetPath(value); }}
         public string CurrentPath { get { return currentPath; }
                                     set {
-                                        // One trailing backslash is trimmed, so "C:\Models\" is
+                                        // One trailing separator is trimmed, so "C:\Models\" is
                                         // stored as "C:\Models". This matters because the save
-                                        // dialogs append "\" plus a name themselves. A null value
+                                        // dialogs append the separator plus a name themselves. A null value
                                         // throws NullReferenceException at EndsWith.
-                                        if (value.EndsWith("\\"))
+                                        if (value.EndsWith(Path.DirectorySeparatorChar.ToString()))
                                             currentPath = value.Substring(0, value.Length - 1);
                                         else
                                             currentPath = value;
@@ -319,6 +319,10 @@ namespace Dcide
         // in xml format.
         public void SaveXml(string fileName)
         {
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "", ""));
+            doc.AppendChild(CreateXml(doc));
+            doc.Save(fileName);
         }
 
         // This method is used to allow the user to restore the object from
@@ -333,6 +337,13 @@ namespace Dcide
         // an xml file on disk.
         public void LoadXml(string fileName)
         {
+            // There is no configuration file before the first exit.
+            if (!File.Exists(fileName))
+                return;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(fileName);
+            Construct((XmlElement)doc.LastChild);
         }
 
         // This method brings up a open file dialog.
@@ -392,10 +403,10 @@ namespace Dcide
             else
             {
                 // The default name is placed in the current folder, which has no trailing
-                // backslash. For example, CurrentPath "C:\Models" with "Plan.mod" gives
+                // separator. For example, CurrentPath "C:\Models" with "Plan.mod" gives
                 // "C:\Models\Plan.mod". When CurrentPath is empty, the name becomes "\Plan.mod".
                 sdlg.InitialDirectory = CurrentPath;
-                sdlg.FileName = CurrentPath + "\\" + defaultFileName;
+                sdlg.FileName = CurrentPath + Path.DirectorySeparatorChar + defaultFileName;
             }
 
             if (fileFilter.Length > 0)
@@ -438,7 +449,7 @@ namespace Dcide
                 // Starting in the current folder lets repeated exports open where the last one was
                 // saved.
                 sdlg.InitialDirectory = CurrentPath;
-                sdlg.FileName = CurrentPath + "\\" + defaultFileName;
+                sdlg.FileName = CurrentPath + Path.DirectorySeparatorChar + defaultFileName;
             }
 
             // When no filter is passed, the dialog falls back to a single "All Files" entry.
@@ -739,16 +750,16 @@ namespace Dcide
         public static string GetPath(string file)
         {
             // Split the file up and reconstruct the path.
-            string[] parts = file.Split('\\');
-            // Every backslash segment except the last is rejoined. "C:\Models\a.mod" gives
-            // "C:\Models", a name with no backslash gives "", and "C:\Models\" gives "C:\Models".
-            // Forward slashes are not treated as separators.
+            string[] parts = file.Split(Path.DirectorySeparatorChar);
+            // Every separator segment except the last is rejoined. "C:\Models\a.mod" gives
+            // "C:\Models", a name with no separator gives "", and "C:\Models\" gives "C:\Models".
+            // Only Path.DirectorySeparatorChar is treated as a separator.
             string newFile = "";
 
             for (int i = 0; i < (parts.Length - 1); i++)
             {
                 if (i > 0)
-                    newFile += "\\";
+                    newFile += Path.DirectorySeparatorChar;
 
                 newFile += parts[i];
             }
@@ -773,7 +784,7 @@ namespace Dcide
             }
             else
             {
-                parts = file.Split('\\');
+                parts = file.Split(Path.DirectorySeparatorChar);
 
                 if (parts.Length > 0)
                     return parts[parts.Length - 1];
@@ -828,20 +839,20 @@ namespace Dcide
         public static string ChangeFileName(string file, string newFileName)
         {
             // Split the file up and reconstruct the path.
-            string[] parts = file.Split('\\');
+            string[] parts = file.Split(Path.DirectorySeparatorChar);
             string newFile = "";
 
             if (parts.Length > 0)
             {
-                // The last backslash segment is replaced and the path rejoined. "C:\Models\a.mod"
-                // with "b.mod" gives "C:\Models\b.mod", and a name with no backslash is replaced
+                // The last separator segment is replaced and the path rejoined. "C:\Models\a.mod"
+                // with "b.mod" gives "C:\Models\b.mod", and a name with no separator is replaced
                 // entirely.
                 parts[parts.Length - 1] = newFileName;
 
                 for (int i = 0; i < (parts.Length); i++)
                 {
                     if (i > 0)
-                        newFile += "\\";
+                        newFile += Path.DirectorySeparatorChar;
 
                     newFile += parts[i];
                 }
@@ -887,11 +898,11 @@ namespace Dcide
         // with the path changed to the new path.
         public static string ChangePath(string file, string newPath)
         {
-            // One trailing backslash is trimmed from the new folder, and then every occurrence of
+            // One trailing separator is trimmed from the new folder, and then every occurrence of
             // the old folder text in file is replaced. "C:\Old\a.mod" with "D:\New\" gives
-            // "D:\New\a.mod". When file has no backslash, GetPath returns "", and String.Replace
+            // "D:\New\a.mod". When file has no separator, GetPath returns "", and String.Replace
             // throws ArgumentException for an empty search string.
-            string tempNewPath = newPath.EndsWith("\\") ? newPath.Substring(0,newPath.Length - 1) : newPath;
+            string tempNewPath = newPath.EndsWith(Path.DirectorySeparatorChar.ToString()) ? newPath.Substring(0,newPath.Length - 1) : newPath;
 
             return file.Replace(GetPath(file), tempNewPath);
         }
