@@ -55,7 +55,7 @@ namespace Dcide.Tests
         [Fact]
         public void SaveOpenAndExportKeepTheModel()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "dcide-save");
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             MainForm form = Ui.NewModel("Plan", "Low", "High");
             Ui.AddConstant(form, "Rate", "2");
