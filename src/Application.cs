@@ -1096,7 +1096,7 @@ namespace Dcide
                 model.Draw(graphics, 0, 0);
 
                 // Save the image to the user input.
-                workImage.Save(fileName);
+                workImage.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
             }
             catch (Exception ex)
             {

@@ -162,8 +162,8 @@ namespace Dcide
 			// Gives the panel one printed page's worth of area to outline, using the same margin
 			// formula CmdPrint uses for diagram tiles. With a printable area of 850 by 1100 and
 			// margins of 100 all round, this is 650 by 900.
-			graphicalPanelMain.PrintAreaSize = new Size((int) (printDocumentDiagram.DefaultPageSettings.PrintableArea.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right),
-            										   (int) (printDocumentDiagram.DefaultPageSettings.PrintableArea.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom));
+			graphicalPanelMain.PrintAreaSize = new Size((int) (printDocumentDiagram.DefaultPageSettings.Bounds.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right),
+            										   (int) (printDocumentDiagram.DefaultPageSettings.Bounds.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom));
 			// Status messages from the panel go to the status bar, and the panel can end influence
 			// mode by itself through ExitInfluenceMode.
 			graphicalPanelMain.Message += new EventHandler(graphicalPanelMain_Message);
@@ -1107,8 +1107,8 @@ namespace Dcide
 				printSolutionRow = 0;
 				
 				// Prepare the page boundaries.
-				printWidth = (int) (printDocumentSolution.DefaultPageSettings.PrintableArea.Width - printDocumentSolution.DefaultPageSettings.Margins.Left - printDocumentSolution.DefaultPageSettings.Margins.Right);
-				printHeight = (int) (printDocumentSolution.DefaultPageSettings.PrintableArea.Height - printDocumentSolution.DefaultPageSettings.Margins.Top - printDocumentSolution.DefaultPageSettings.Margins.Bottom);
+				printWidth = (int) (printDocumentSolution.DefaultPageSettings.Bounds.Width - printDocumentSolution.DefaultPageSettings.Margins.Left - printDocumentSolution.DefaultPageSettings.Margins.Right);
+				printHeight = (int) (printDocumentSolution.DefaultPageSettings.Bounds.Height - printDocumentSolution.DefaultPageSettings.Margins.Top - printDocumentSolution.DefaultPageSettings.Margins.Bottom);
 			} else {
 				// Prepare to print the document.
 				dialog.Document = printDocumentDiagram;
@@ -1126,8 +1126,8 @@ namespace Dcide
 						printSizeX = graphicalObject.Right;
 					}
 				}
-				printWidth = (int) (printDocumentDiagram.DefaultPageSettings.PrintableArea.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right);
-				printHeight = (int) (printDocumentDiagram.DefaultPageSettings.PrintableArea.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom);
+				printWidth = (int) (printDocumentDiagram.DefaultPageSettings.Bounds.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right);
+				printHeight = (int) (printDocumentDiagram.DefaultPageSettings.Bounds.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom);
 				printLeft = 0;
 				printTop = 0;
 			}
@@ -1449,7 +1449,7 @@ namespace Dcide
 			// The width comes from the document's own page settings, so the header line spans the
 			// area inside the margins.
 			int left = doc.DefaultPageSettings.Margins.Left;
-			int width = (int) (doc.DefaultPageSettings.PrintableArea.Width - left - doc.DefaultPageSettings.Margins.Right);
+			int width = (int) (doc.DefaultPageSettings.Bounds.Width - left - doc.DefaultPageSettings.Margins.Right);
 			System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 12);
 			
 			// Draw the title at the very top of the page.
@@ -1465,9 +1465,9 @@ namespace Dcide
 			// height is the content height inside the margins. Since the origin is at the top
 			// margin, height + 5 and height + 10 fall in the bottom margin.
 			int left = doc.DefaultPageSettings.Margins.Left;
-			int width = (int) (doc.DefaultPageSettings.PrintableArea.Width - left - doc.DefaultPageSettings.Margins.Right);
+			int width = (int) (doc.DefaultPageSettings.Bounds.Width - left - doc.DefaultPageSettings.Margins.Right);
 			int top = doc.DefaultPageSettings.Margins.Top;
-			int height = (int) (doc.DefaultPageSettings.PrintableArea.Height - top - doc.DefaultPageSettings.Margins.Bottom);
+			int height = (int) (doc.DefaultPageSettings.Bounds.Height - top - doc.DefaultPageSettings.Margins.Bottom);
 			System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 12);
 			
 			// Draw a line above the footer.

@@ -81,9 +81,11 @@ namespace Dcide.Tests
                     return;
                 done.Add(f);
                 seen.Add(Texts(f));
-                if (queue.Count > 0)
-                    queue.Dequeue()(f);
-                else
+                // The handler runs after the tick, so forms it opens in turn are answered too.
+                if (queue.Count > 0) {
+                    Action<Form> handler = queue.Dequeue();
+                    f.BeginInvoke((Action) (() => handler(f)));
+                } else
                     f.Close();
             };
             timer.Start();
@@ -146,6 +148,17 @@ namespace Dcide.Tests
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             Call(panel, "GraphicalPanel_MouseDown", panel, e);
             Call(panel, "GraphicalPanel_MouseUp", panel, e);
+        }
+
+        // Drags an object on the main window's panel by dx, dy pixels.
+        public static void Drag(MainForm form, GraphicalObject o, int dx, int dy)
+        {
+            GraphicalPanel panel = Get<GraphicalPanel>(form, "graphicalPanelMain");
+            int x = (int) ((o.Left + o.Width / 2) * panel.ZoomPercent);
+            int y = (int) ((o.Top + o.Height / 2) * panel.ZoomPercent);
+            Call(panel, "GraphicalPanel_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Call(panel, "GraphicalPanel_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, x + dx, y + dy, 0));
+            Call(panel, "GraphicalPanel_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, x + dx, y + dy, 0));
         }
 
         // Links source to destination with Insert > Influence and two clicks; returns the status

@@ -1,5 +1,5 @@
 /*
- * Shows the product name and version that the assembly gives.
+ * Shows the name and version of the program's assembly.
  */
 using System;
 using System.Windows.Forms;
@@ -11,8 +11,8 @@ namespace Dcide.Windows
         public AboutDialog()
         {
             this.InitializeComponent();
-            this.labelProduct.Text = System.Windows.Forms.Application.ProductName
-                + " " + System.Windows.Forms.Application.ProductVersion;
+            System.Reflection.AssemblyName name = typeof(AboutDialog).Assembly.GetName();
+            this.labelProduct.Text = name.Name + " " + name.Version;
         }
 
         private void buttonOk_Click(object sender, EventArgs e)
