@@ -60,7 +60,7 @@ namespace Dcide.Tests
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             MainForm form = Ui.NewModel("Plan", "Low", "High");
-            Ui.AddConstant(form, "Rate", "2");
+            Ui.Connect(form, Ui.AddConstant(form, "Rate", "2"), Ui.AddVariable(form, "CmdAddVariable", "Cost", "0"));
             Ui.Answer(() => Ui.Call(form, "CmdSaveAs"), Ui.File(Path.Combine(dir, "Saved.mod")));
             Assert.False(Ui.App(form).Dirty);
             var seen = Ui.Answer(() => Ui.Call(form, "CmdExportToExcel"), Ui.File(Path.Combine(dir, "Saved.csv")));
@@ -70,6 +70,8 @@ namespace Dcide.Tests
             MainForm other = new MainForm();
             Ui.Answer(() => Ui.Call(other, "CmdOpen"), Ui.File(Path.Combine(dir, "Saved.mod")));
             Assert.Equal("Rate", Ui.App(other).Model.Constants.Single().Name);
+            Influence link = Ui.App(other).Model.Influences.Single();
+            Assert.Equal("Cost", ((Variable) link.Destination).Name);
             Assert.Equal(2, Ui.Get<ComboBox>(other, "comboBoxOption").Items.Count);
         }
 
@@ -225,7 +227,9 @@ namespace Dcide.Tests
         [Fact]
         public void DownloadOpensTheServedModel()
         {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mod");
+            // Model.SaveXml names the file after the model.
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Served.mod");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
             MainForm form = Ui.NewModel("Served", "Low");
             Ui.AddConstant(form, "Rate", "2");
             Ui.App(form).Model.SaveXml(file);
@@ -235,7 +239,7 @@ namespace Dcide.Tests
             System.Threading.Thread.Sleep(1500);
             MainForm other = new MainForm();
             Ui.Answer(() => Ui.Call(other, "CmdDownload"),
-                f => { Ui.Type(f, "textBoxValue", "http://127.0.0.1:8765/" + Path.GetFileName(file)); Ui.Press(f, "OK"); });
+                f => { Ui.Type(f, "textBoxValue", "http://127.0.0.1:8765/Served.mod"); Ui.Press(f, "OK"); });
             server.Kill();
             Assert.Equal("Rate", Ui.App(other).Model.Constants.Single().Name);
             Assert.Equal("", Ui.App(other).CurrentFileName);
