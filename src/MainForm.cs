@@ -160,7 +160,7 @@ namespace Dcide
 			graphicalPanelMain.SetApplication(app);
 			graphicalPanelMain.DisplayPrintArea = true;
 			// Gives the panel one printed page's worth of area to outline, using the same margin
-			// formula CmdPrint uses for diagram tiles. With a printable area of 850 by 1100 and
+			// formula CmdPrint uses for diagram tiles. With page bounds of 850 by 1100 and
 			// margins of 100 all round, this is 650 by 900.
 			graphicalPanelMain.PrintAreaSize = new Size((int) (printDocumentDiagram.DefaultPageSettings.Bounds.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right),
             										   (int) (printDocumentDiagram.DefaultPageSettings.Bounds.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom));
