@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -143,9 +144,8 @@ namespace Dcide.Tests
         public static void Click(MainForm form, GraphicalObject o)
         {
             GraphicalPanel panel = Get<GraphicalPanel>(form, "graphicalPanelMain");
-            int x = (int) ((o.Left + o.Width / 2) * panel.ZoomPercent);
-            int y = (int) ((o.Top + o.Height / 2) * panel.ZoomPercent);
-            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            Point p = Middle(panel, o);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
             Call(panel, "GraphicalPanel_MouseDown", panel, e);
             Call(panel, "GraphicalPanel_MouseUp", panel, e);
         }
@@ -154,11 +154,16 @@ namespace Dcide.Tests
         public static void Drag(MainForm form, GraphicalObject o, int dx, int dy)
         {
             GraphicalPanel panel = Get<GraphicalPanel>(form, "graphicalPanelMain");
-            int x = (int) ((o.Left + o.Width / 2) * panel.ZoomPercent);
-            int y = (int) ((o.Top + o.Height / 2) * panel.ZoomPercent);
-            Call(panel, "GraphicalPanel_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-            Call(panel, "GraphicalPanel_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, x + dx, y + dy, 0));
-            Call(panel, "GraphicalPanel_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, x + dx, y + dy, 0));
+            Point p = Middle(panel, o);
+            Call(panel, "GraphicalPanel_MouseDown", panel, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            Call(panel, "GraphicalPanel_MouseMove", panel, new MouseEventArgs(MouseButtons.Left, 0, p.X + dx, p.Y + dy, 0));
+            Call(panel, "GraphicalPanel_MouseUp", panel, new MouseEventArgs(MouseButtons.Left, 1, p.X + dx, p.Y + dy, 0));
+        }
+
+        // The middle of an object in the panel's pixels.
+        static Point Middle(GraphicalPanel panel, GraphicalObject o)
+        {
+            return new Point((int) ((o.Left + o.Width / 2) * panel.ZoomPercent), (int) ((o.Top + o.Height / 2) * panel.ZoomPercent));
         }
 
         // Links source to destination with Insert > Influence and two clicks; returns the status
