@@ -185,7 +185,7 @@ namespace Dcide
             applicationPath = GetPath(applicationExecutionPath);
             // The configuration file name comes from ChangeExtension, which replaces only the text
             // after the last dot of the executable path.
-            applicationConfigFileName = ChangeExtension(applicationExecutionPath, ".xml");
+            applicationConfigFileName = ChangeExtension(applicationExecutionPath, "xml");
 
             // Load application configuration data.
             LoadXml(applicationConfigFileName);
@@ -1056,13 +1056,9 @@ namespace Dcide
             // Prompt for a file name and location.
             string fileName = AcquireSaveFileNameNoUpdateFileName("Save Chart Image",
                                                     "", Model.Name + ".bmp", FILE_FILTER_IMAGE);
-            // Cancel returns "". After the check, CurrentFileName is set to the image path, which
-            // also moves CurrentPath; ExportToExcel does not do this.
+            // Cancel returns "". The NoUpdate dialog keeps CurrentFileName on the model file.
             if (fileName.Length == 0)
                 return "";
-
-            // Set the current filename.
-            CurrentFileName = fileName;
 
             // Determine the size necessary to save the image.
             int renderHeight = 0;
