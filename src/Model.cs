@@ -122,6 +122,7 @@ namespace Dcide
             foreach (Constant c in o.Constants)
             {
                 Constant newConstant = (Constant)c.Copy();
+                newConstant.Model = this;
                 Constants.Add(newConstant);
                 Objects.Add(newConstant.Id, newConstant);
             }
@@ -129,6 +130,7 @@ namespace Dcide
             foreach (Series s in o.Series)
             {
                 Series newSeries = (Series)s.Copy();
+                newSeries.Model = this;
                 series.Add(newSeries);
                 Objects.Add(newSeries.Id, newSeries);
             }
@@ -136,6 +138,7 @@ namespace Dcide
             foreach (Variable v in o.Variables)
             {
                 Variable newVariable = (Variable)v.Copy();
+                newVariable.Model = this;
                 Variables.Add(newVariable);
                 Objects.Add(newVariable.Id, newVariable);
             }

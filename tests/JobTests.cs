@@ -177,10 +177,13 @@ namespace Dcide.Tests
         [Fact]
         public void UndoAndRedoStepThroughTheModel()
         {
-            MainForm form = Ui.NewModel("Plan", "Low");
+            MainForm form = Ui.NewModel("Plan", "Low", "High");
+            Ui.AddSeries(form, "Units", "3", "5");
             Ui.AddConstant(form, "Rate", "2");
             Ui.Call(form, "CmdUndo");
             Assert.Empty(Ui.App(form).Model.Constants);
+            Ui.Get<ComboBox>(form, "comboBoxOption").SelectedIndex = 1;
+            Assert.Equal(5, Ui.App(form).Model.Series.Single().Value);
             Ui.Call(form, "CmdRedo");
             Assert.Equal("Rate", Ui.App(form).Model.Constants.Single().Name);
             Assert.Single(Ui.Get<TreeNode>(form, "constantsNode").Nodes);
@@ -252,7 +255,9 @@ namespace Dcide.Tests
             MainForm form = Ui.NewModel("Plan", "Low");
             Ui.AddConstant(form, "Rate", "2");
             Ui.Answer(() => Ui.Call(form, "CmdSaveDiagram"), Ui.File(file));
+            Ui.Answer(() => Ui.Call(form, "CmdSave"), Ui.File(Path.ChangeExtension(file, ".mod")));
             Assert.Equal("BM", new string(File.ReadAllText(file).Take(2).ToArray()));
+            Assert.Contains("Rate", File.ReadAllText(Path.ChangeExtension(file, ".mod")));
         }
 
         [Fact]
@@ -323,6 +328,7 @@ namespace Dcide.Tests
             app.CurrentPath = dir;
             app.PushRecentFilesStack(Path.Combine(dir, "Plan.mod"));
             app.SaveXml();
+            Assert.True(File.Exists(Path.Combine(dir, "Dcide.xml")));
             Application again = new Application("Dcide", "1", Path.Combine(dir, "Dcide.exe"));
             again.LoadXml();
             Assert.Equal(dir, again.CurrentPath);
