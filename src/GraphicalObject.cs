@@ -49,7 +49,7 @@ namespace Dcide
         // This defines the space between the image and the title.
         public const int TEXT_SPACE = 5;
         public const int TEXT_SIZE = 10;
-        public const string TEXT_FONT_NAME = "Courrier New";
+        public const string TEXT_FONT_NAME = "Courier New";
 
         // This static member variable is used to create alphabetically increasing names.
         static private int nextIndex = 0;
@@ -368,8 +368,9 @@ namespace Dcide
             if (this.Selected)
             {
                 // The outline is drawn with no offset, using the Width and Height that the Draw
-                // call above has just recomputed. A new pen is created on each call.
-                g.DrawRectangle(new System.Drawing.Pen(SELECTED_BRUSH, 1), Left, Top, Width, Height);
+                // call above has just recomputed.
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(SELECTED_BRUSH, 1))
+                    g.DrawRectangle(pen, Left, Top, Width, Height);
             }
         }
 
@@ -442,7 +443,7 @@ namespace Dcide
                 g.DrawString(Name, drawFont, brush, x, y);
                 // right tracks the farthest text end beyond the image. The height becomes the
                 // image height plus five plus two font heights, and the width becomes right -
-                // Left.
+                // (Left - offSetX).
                 maxRight = x + (int)s1.Width;
                 if (maxRight > right)
                     right = maxRight;
@@ -455,7 +456,7 @@ namespace Dcide
                 // The value is drawn one font height below the name.
                 y += drawFont.Height;
                 g.DrawString(ValueAsString(), drawFont, brush, x, y);
-                maxRight = x + (int)s2.Width - offSetX;
+                maxRight = x + (int)s2.Width;
                 if (maxRight > right)
                     right = maxRight;
 
@@ -463,8 +464,9 @@ namespace Dcide
                 height = ImageHeight + TEXT_SPACE + 2 * drawFont.Height;
 
                 // The width is the same as the image.
-                width = right - Left;
+                width = right - Left + offSetX;
             }
+            drawFont.Dispose();
         }
 
         // This method draws the image on the graphics object.

@@ -138,6 +138,10 @@ namespace Dcide
                     previousMousePos = new Point(lastMousePos.X, lastMousePos.Y);
                     lastMousePos = new Point(e.X, e.Y);
                 }
+                // The anchor and the pointer in unscaled model units, taken once so that every
+                // selected object moves by the same step at any zoom.
+                Point anchor = new Point((int)(previousMousePos.X / zoomPercent), (int)(previousMousePos.Y / zoomPercent));
+                Point pointer = new Point((int)(lastMousePos.X / zoomPercent), (int)(lastMousePos.Y / zoomPercent));
                 // While adding influences, presses build connections, so objects are not moved and
                 // the drag pans instead.
                 if (app.State != ApplicationState.AddingInfluence)
@@ -150,18 +154,18 @@ namespace Dcide
                             {
                                 newPositionX = p.Left;
                                 newPositionY = p.Top;
-                                delta = lastMousePos.X - previousMousePos.X;
+                                delta = pointer.X - anchor.X;
                                 // Strict comparison: a move of exactly GridSize does not snap.
                                 // Example: GridSize 10, anchor X 100, Left 37; pointer at 105
                                 // gives delta 5 and nothing moves; pointer at 112 gives
                                 // (37+12)/10*10 = 40 and the anchor becomes 112.
                                 if (Math.Abs(delta)>GridSize) {
-                                    newPositionX = (p.Left + lastMousePos.X - previousMousePos.X) / GridSize * GridSize;
+                                    newPositionX = (p.Left + pointer.X - anchor.X) / GridSize * GridSize;
                                     previousMousePos.X = lastMousePos.X;
                                 }
-                                delta = lastMousePos.Y - previousMousePos.Y;
+                                delta = pointer.Y - anchor.Y;
                                 if (Math.Abs(delta) > GridSize) {
-                                    newPositionY = (p.Top + lastMousePos.Y - previousMousePos.Y) / GridSize * GridSize;
+                                    newPositionY = (p.Top + pointer.Y - anchor.Y) / GridSize * GridSize;
                                     previousMousePos.Y = lastMousePos.Y;
                                 }
                             }
@@ -169,8 +173,8 @@ namespace Dcide
                             {
                                 // Free drag: offset by the pointer movement since the previous
                                 // move event.
-                                newPositionX = p.Left + lastMousePos.X - previousMousePos.X;
-                                newPositionY = p.Top + lastMousePos.Y - previousMousePos.Y;
+                                newPositionX = p.Left + pointer.X - anchor.X;
+                                newPositionY = p.Top + pointer.Y - anchor.Y;
                             }
                             // Clamp so no object moves left of or above the origin.
                             if (newPositionX < 0)
@@ -432,9 +436,10 @@ namespace Dcide
             Brush    drawBrush = new SolidBrush(Color.Red);
             Pen      blackPen = new Pen(Brushes.Silver, 1);
             Point[]  verticies = new Point[1];
-            // Divided by zoom because the transform scales it back. Example: zoom 2, pointer
-            // (200,100) gives (100,50), drawn at (200,100) plus the scroll offset.
-            verticies[0] = new Point((int)(lastMousePos.X / zoomPercent), (int)(lastMousePos.Y / zoomPercent));
+            // Less the scroll offset and divided by zoom because the transform scales and shifts
+            // it back. Example: zoom 2, pointer (200,100) scrolled by (40,0) gives (120,50), drawn
+            // at (200,100).
+            verticies[0] = new Point((int)((lastMousePos.X - AutoScrollPosition.X) / zoomPercent), (int)((lastMousePos.Y - AutoScrollPosition.Y) / zoomPercent));
 
             // also scale the display
             Matrix   transformation = new Matrix(1, 0, 0, 1, AutoScrollPosition.X, AutoScrollPosition.Y);
@@ -444,11 +449,11 @@ namespace Dcide
             e.Graphics.Transform = transformation;
             if (ShowGrid)
             {
-                // One-pixel dashes every GridSize form the dots, looping up to the control's Width
-                // and Height in unscaled units.
-                for (int y = GridSize; y < Height; y += GridSize)
+                // One-pixel dashes every GridSize form the dots, looping up to the visible area's
+                // right and bottom edges in unscaled units.
+                for (int y = GridSize; y < (Height - AutoScrollPosition.Y) / zoomPercent; y += GridSize)
                 {
-                    for (int x = GridSize; x < Width; x += GridSize)
+                    for (int x = GridSize; x < (Width - AutoScrollPosition.X) / zoomPercent; x += GridSize)
                     {
                         e.Graphics.DrawLine(blackPen, x, y, x + 1, y);
                     }
@@ -474,6 +479,10 @@ namespace Dcide
             }
             // The model is drawn last so it sits above the grid and page outlines.
             app.Model.Draw(e.Graphics, verticies[0].X, verticies[0].Y);
+            drawFont.Dispose();
+            drawBrush.Dispose();
+            blackPen.Dispose();
+            transformation.Dispose();
         }
 
         /// <summary>

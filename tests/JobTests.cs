@@ -153,6 +153,16 @@ namespace Dcide.Tests
             Ui.Drag(form, rate, 40, 40);
             Assert.Equal(left + 40, rate.Left);
             Assert.Equal(unitsLeft + 40, units.Left);
+            // Snapped, every selected object moves; zoomed out, an object follows the pointer.
+            panel.SnapToGrid = true;
+            Ui.Drag(form, rate, 25, 0);
+            Assert.Equal((unitsLeft + 65) / 10 * 10, units.Left);
+            panel.SnapToGrid = false;
+            Ui.Call(form, "CmdZoomOut");
+            Ui.Call(form, "CmdZoomOut");
+            left = rate.Left;
+            Ui.Drag(form, rate, 40, 0);
+            Assert.InRange(rate.Left - left, 49, 51);
 
             Ui.Call(form, "CmdSelectAll");
             Ui.Call(form, "CmdCopy");
