@@ -799,10 +799,10 @@ namespace Dcide
             // Split the file up and reconstruct the path.
             string[] parts = GetFilename(file).Split('.');
             // The text after the last dot of the file name is dropped. "a.b.mod" gives "a.b",
-            // while a name without any dot yields "" because the loop joins zero segments.
+            // while a name without any dot is returned whole.
             string newFile = "";
 
-            if (parts.Length > 0)
+            if (parts.Length > 1)
             {
                 for (int i = 0; i < (parts.Length - 1); i++)
                 {
@@ -816,7 +816,7 @@ namespace Dcide
                 return newFile;
             }
             else
-                return "";
+                return parts[0];
         }
 
         // This method returns the extension of the filename.
@@ -926,7 +926,7 @@ namespace Dcide
             try
             {
                 // Instantiate the class.
-                writer = new StreamWriter(fileName, false, System.Text.Encoding.ASCII);
+                writer = new StreamWriter(fileName, false, System.Text.Encoding.UTF8);
 
                 // The header row starts with an empty cell, followed by each option quoted.
                 // Options A and B give the row ,"A","B". The model's own CSV text follows on the
@@ -969,6 +969,7 @@ namespace Dcide
             if (key != null)
             {
                 string s = (string)key.GetValue("Path");
+                key.Close();
                 excelPath = s + "excel.exe";
                 applicationFound = true;
             }
@@ -988,6 +989,7 @@ namespace Dcide
                         continue;
 
                     string s = (string)key.GetValue("Path");
+                    key.Close();
                     excelPath = s + "excel.exe";
                     applicationFound = true;
 
@@ -1010,6 +1012,7 @@ namespace Dcide
                         continue;
 
                     string s = (string)key.GetValue("Path");
+                    key.Close();
                     excelPath = s + "excel.exe";
                     
                     break;
@@ -1026,12 +1029,12 @@ namespace Dcide
             // Next let's start the process for the excel application and open up the CSV file in the spreadsheet.
             try
             {
-                // Both paths are converted to their short forms, so they contain no spaces, and
-                // the file name can be passed as the single unquoted argument.
+                // Both paths are converted to their short forms where the volume keeps them, and
+                // the file name is passed quoted as the single argument, in case it keeps spaces.
                 string shortAppPath = ToShortPathName(excelPath);
                 string shortFilePath = ToShortPathName(fileName);
 
-                System.Diagnostics.ProcessStartInfo proc = new System.Diagnostics.ProcessStartInfo(shortAppPath, shortFilePath);
+                System.Diagnostics.ProcessStartInfo proc = new System.Diagnostics.ProcessStartInfo(shortAppPath, "\"" + shortFilePath + "\"");
                 System.Diagnostics.Process.Start(proc);
             }
             catch (Exception ex)
@@ -1074,9 +1077,9 @@ namespace Dcide
             }
 
             // Create the image and a graphics object for drawing.
-            Image workImage;
-            Graphics graphics;
-            Pen pen;
+            Image workImage = null;
+            Graphics graphics = null;
+            Pen pen = null;
             try
             {
                 // With no objects, or none drawn yet, the size is 0x0, and the Bitmap constructor
@@ -1099,6 +1102,16 @@ namespace Dcide
                 // Any failure, whether creating, drawing or saving, is returned as text. An empty
                 // string means success.
                 return "Could not save the file.  " + ex.Message;
+            }
+            finally
+            {
+                // The pen, the graphics and the bitmap are released whether or not the save worked.
+                if (pen != null)
+                    pen.Dispose();
+                if (graphics != null)
+                    graphics.Dispose();
+                if (workImage != null)
+                    workImage.Dispose();
             }
 
             // Return as successful.

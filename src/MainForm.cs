@@ -681,8 +681,8 @@ namespace Dcide
 		// Command to handle the view's path of closing the current model file.
 		private void CmdClose()
 		{
-			// CheckForSave returns false only for Cancel, which aborts the close. Yes saves first,
-			// and No discards the changes.
+			// CheckForSave returns false for Cancel or an unsaved Yes, which aborts the close. Yes
+			// saves first, and No discards the changes.
 			if (app.Dirty) {
 				if (!CheckForSave()) {
 					return;
@@ -882,8 +882,10 @@ namespace Dcide
 				return;
 			}
 
-			// Open this file.
-			Open(dialog.Value, false);
+			// Open this file; if that fails, the current model keeps its file name.
+			if (!Open(dialog.Value, false)) {
+				return;
+			}
 			
 			// The current path has to be set so that saving will work correctly.
 			app.CurrentFileName = "";
@@ -999,6 +1001,7 @@ namespace Dcide
 			foreach (string option in dialog.Options) {
 				app.Model.Options.Add(option);
 			}
+			PopulateOptionComboBox();
 			
 			// A new model starts with an empty undo stack and a blank file name, so the first Save
 			// goes through Save As.
@@ -1010,8 +1013,8 @@ namespace Dcide
 			CmdRefresh();
 			// CmdRefresh ran under the old state, so switching to Editing and processing again
 			// enables the editing controls. The properties dialog then opens with option editing
-			// turned off, since the options were just chosen. The option combo box is filled by
-			// CmdProperties once that dialog is accepted.
+			// turned off, since the options were just chosen. The option combo box was filled
+			// above, so it lists the options even if that dialog is cancelled.
 			app.State = ApplicationState.Editing;
 			ProcessApplicationState();
 			
@@ -1028,15 +1031,25 @@ namespace Dcide
 				}
 			}
 			
+			// The dialog makes the chosen file the current one, so the old name and folder are
+			// kept for a file that fails to open.
+			string oldFileName = app.CurrentFileName;
+			string oldPath = app.CurrentPath;
 			// An empty string means the user cancelled. The filter lists .mod files first.
 			string fileName = app.AcquireOpenFileName("Open Decision Model", "", "Model (*.mod)|*.mod|All Files (*.*)|*.*");
 			if (fileName.Length == 0) {
 				return;
 			}
-			// false is passed because unsaved changes were already handled above.
-			Open(fileName, false);
+			// false is passed because unsaved changes were already handled above. A file that
+			// failed to open stays out of the recent files.
+			bool opened = Open(fileName, false);
 			CmdRefresh();
-			app.PushRecentFilesStack(fileName);
+			if (opened) {
+				app.PushRecentFilesStack(fileName);
+			} else {
+				app.CurrentFileName = oldFileName;
+				app.CurrentPath = oldPath;
+			}
 		}
 		
 		// Command to handle the edit's path of pasting.
@@ -1116,9 +1129,11 @@ namespace Dcide
 				printDocumentDiagram.OriginAtMargins = true;
 				
 				// Determine the size of the printing area.
+				printSizeX = 0;
+				printSizeY = 0;
 				foreach (GraphicalObject graphicalObject in app.Model.Objects.Values) {
-					// The extent scan only raises printSizeX and printSizeY, keeping the largest
-					// Right and Bottom over the objects.
+					// The extent scan starts from zero and keeps the largest Right and Bottom over
+					// the objects.
 					if (graphicalObject.Bottom > printSizeY) {
 						printSizeY = graphicalObject.Bottom;
 					}
@@ -1456,7 +1471,8 @@ namespace Dcide
 			g.DrawString(doc.DocumentName, font, System.Drawing.Brushes.Black, 0, PRINT_HEADER_TEXT_TOP);
 			
 			// Draw a line beneath the header.
-			g.DrawLine(new System.Drawing.Pen(System.Drawing.Brushes.Black), 0, PRINT_HEADER_LINE_TOP, width, PRINT_HEADER_LINE_TOP);
+			g.DrawLine(System.Drawing.Pens.Black, 0, PRINT_HEADER_LINE_TOP, width, PRINT_HEADER_LINE_TOP);
+			font.Dispose();
 		}
 		
 		// Prints out the footer for the page.
@@ -1471,7 +1487,7 @@ namespace Dcide
 			System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 12);
 			
 			// Draw a line above the footer.
-			g.DrawLine(new System.Drawing.Pen(System.Drawing.Brushes.Black), 0, height + PRINT_FOOTER_LINE_TOP, width, height + PRINT_FOOTER_LINE_TOP);
+			g.DrawLine(System.Drawing.Pens.Black, 0, height + PRINT_FOOTER_LINE_TOP, width, height + PRINT_FOOTER_LINE_TOP);
 			
 			// Print the day and time.
 			string s = String.Format("{0:dd-MMM-yyyy hh:mm:ss tt}", DateTime.Now);
@@ -1483,6 +1499,7 @@ namespace Dcide
 			// of the right edge.
 			SizeF size = g.MeasureString(s, font);
 			g.DrawString(s, font, System.Drawing.Brushes.Black, (width - (int) size.Width), height + PRINT_FOOTER_TEXT_TOP);
+			font.Dispose();
 		}
 		
 		// Prints a page of solution information.  It naively paginates based just on rows.
@@ -1510,6 +1527,7 @@ namespace Dcide
 			} else {
 				printSolutionColumn += (widths.Count - 1);
 			}
+			font.Dispose();
 		}
 		
 		// Prints out the cells for the solution.
@@ -1606,7 +1624,7 @@ namespace Dcide
 			// Header cells are filled silver before the border is drawn, so the outline stays on
 			// top.
 			g.FillRectangle(System.Drawing.Brushes.Silver, left, top, width, height);
-			g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Brushes.Black), left, top, width, height);
+			g.DrawRectangle(System.Drawing.Pens.Black, left, top, width, height);
 			
 			// Center the text and print it.
 			System.Drawing.SizeF size = g.MeasureString(s, font);
@@ -1619,7 +1637,7 @@ namespace Dcide
 		private void PrintCell(System.Drawing.Graphics g, string s, System.Drawing.Font font, int left, int top, int width, int height)
 		{
 			// Body cells use the same centering as header cells, without the fill.
-			g.DrawRectangle(new System.Drawing.Pen(System.Drawing.Brushes.Black), left, top, width, height);
+			g.DrawRectangle(System.Drawing.Pens.Black, left, top, width, height);
 			
 			// Center the text and print it.
 			System.Drawing.SizeF size = g.MeasureString(s, font);
@@ -1829,13 +1847,14 @@ namespace Dcide
 		// Determines if we need to save the file because of a change.
 		private bool CheckForSave()
 		{
-			// Returns false only for Cancel, which callers treat as aborting. Yes saves first, and
-			// No proceeds without saving.
+			// Returns false for Cancel, and for Yes when the save did not happen, which callers
+			// treat as aborting. Yes saves first, and No proceeds without saving.
 			DialogResult dr = app.DisplayYesNoCancel(Text, "The model has changed from the last time it was saved.  Do you want to save the model before you perform this action?");
 			if (dr == DialogResult.Cancel) {
 				return false;
 			} else if (dr == DialogResult.Yes) {
 				CmdSave();
+				return !app.Dirty;
 			}
 			return true;
 		}
@@ -1852,13 +1871,13 @@ namespace Dcide
 		}
 		
 		// Opens a file.
-		private void Open(string fileName, bool dirtyState)
+		private bool Open(string fileName, bool dirtyState)
 		{
 			// Only the recent-file menu passes the dirty flag here; the other callers have already
-			// asked about saving and pass false.
+			// asked about saving and pass false. Returns true when the file was opened.
 			if (dirtyState) {
 				if (!CheckForSave()) {
-					return;
+					return false;
 				}
 			}
 			
@@ -1873,7 +1892,7 @@ namespace Dcide
 				app.DisplayErrorMessage("Error Opening File", "Could not open the file, " + fileName + ".  " + e.Message);
 				app.RemoveRecentFile(fileName);
 				ProcessApplicationState();
-				return;
+				return false;
 			}
 			
 			// Finish initializing the settings within the application model.
@@ -1888,6 +1907,7 @@ namespace Dcide
 			// editing state.
 			app.State = ApplicationState.Editing;
 			ProcessApplicationState();
+			return true;
 		}
 		
 		// Populates the option combo box.

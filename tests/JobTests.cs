@@ -31,6 +31,12 @@ namespace Dcide.Tests
             MainForm form = Ui.NewModel("Plan", "Low", "High");
             Assert.Equal("Plan", Ui.App(form).Model.Name);
             Assert.Equal(new object[] { "Low", "High" }, Ui.Get<ComboBox>(form, "comboBoxOption").Items.Cast<object>());
+            // Cancelling the properties dialog that follows keeps the options in the combo.
+            MainForm other = new MainForm();
+            Ui.Answer(() => Ui.Call(other, "CmdNew"),
+                f => { Ui.Type(f, "textBoxName", "Plan"); Ui.Type(f, "textBoxOptions", "Low\r\nHigh"); Ui.Press(f, "OK"); },
+                f => Ui.Press(f, "Cancel"));
+            Assert.Equal(2, Ui.Get<ComboBox>(other, "comboBoxOption").Items.Count);
         }
 
         [Fact]
@@ -235,6 +241,7 @@ namespace Dcide.Tests
             var seen = Ui.Answer(() => Ui.Call(form, "CmdOpen"), Ui.File(file));
             Assert.Contains("Error Opening File", seen.Last());
             Assert.Equal(ApplicationState.Initial, Ui.App(form).State);
+            Assert.Equal("", Ui.App(form).CurrentFileName);
         }
 
         [Fact]
@@ -278,7 +285,15 @@ namespace Dcide.Tests
             DateTime start = DateTime.Now.AddSeconds(-1);
             MainForm form = Ui.NewModel("Plan", "Low");
             Ui.AddConstant(form, "Rate", "2");
+            // A diagram that reached far right prints more pages than one that no longer does.
+            Ui.AddConstant(form, "Far", "1").Left = 2000;
             Ui.Answer(() => Ui.Call(form, "CmdPrint"), f => Ui.Press(f, "OK"));
+            Assert.True(Ui.Get<int>(form, "page") > 1);
+            foreach (GraphicalObject o in Ui.App(form).Model.Objects.Values)
+                o.Selected = o.Name == "Far";
+            Ui.Call(form, "CmdDelete");
+            Ui.Answer(() => Ui.Call(form, "CmdPrint"), f => Ui.Press(f, "OK"));
+            Assert.Equal(1, Ui.Get<int>(form, "page"));
             Solve(form);
             Ui.Answer(() => Ui.Call(form, "CmdPrint"), f => Ui.Press(f, "OK"));
             Func<bool> printed = () => Directory.Exists(dir) && Directory.GetFiles(dir).Any(x => File.GetLastWriteTime(x) > start);
@@ -323,6 +338,9 @@ namespace Dcide.Tests
             Ui.AddConstant(form, "Rate", "2");
             var seen = Ui.Answer(() => Ui.Call(form, "CmdClose"), f => Ui.Press(f, "Cancel"));
             Assert.Contains("Do you want to save", seen.Single());
+            Assert.Single(Ui.App(form).Model.Constants);
+            // Yes, then a cancelled Save As, keeps the model too.
+            Ui.Answer(() => Ui.Call(form, "CmdClose"), f => Ui.Press(f, "Yes"));
             Assert.Single(Ui.App(form).Model.Constants);
             Ui.Answer(() => Ui.Call(form, "CmdClose"), f => Ui.Press(f, "No"));
             Assert.Empty(Ui.App(form).Model.Constants);

@@ -32,6 +32,8 @@ namespace Dcide.Windows
                 labelMessage.Text = value;
                 if (labelMessage.Text.Trim().Length == 0)
                     return;
+                // Restarted, so each new message gets its full display time.
+                timerMessage.Stop();
                 timerMessage.Start();
             }
         }
