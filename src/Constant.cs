@@ -183,12 +183,12 @@ namespace Dcide
       XmlNode node)
       {
       // The base class writes its own elements first; the constant then appends its value as one
-      // PROPERTY_VALUE child, in the text form produced by ValueAsString.
+      // PROPERTY_VALUE child, in full round-trip form rather than the displayed decimals.
       base.CreateXmlElements(doc, node);
       XmlElement element = null;
 
       element = doc.CreateElement(PROPERTY_VALUE);
-      element.InnerText = this.ValueAsString();
+      element.InnerText = this.Value.ToString("R");
       node.AppendChild(element);
       }
 
@@ -226,12 +226,14 @@ namespace Dcide
     /// <returns>True is a property was actually changed.</returns>
     override public bool ShowPropertiesDialog()
       {
-      Windows.ConstantDialog form = new Windows.ConstantDialog(this);
-      // Cancel always reports no change; any other result returns the dialog's own Changed flag.
-      if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
-        return (false);
-      else
-        return (form.Changed);
+      using (Windows.ConstantDialog form = new Windows.ConstantDialog(this))
+        {
+        // Cancel always reports no change; any other result returns the dialog's own Changed flag.
+        if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+          return (false);
+        else
+          return (form.Changed);
+        }
       }
 
     override public GraphicalObject Copy()

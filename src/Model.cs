@@ -242,7 +242,7 @@ namespace Dcide
                     // Source and Destination hold object ids resolved through Objects, so they
                     // only resolve if the objects were read earlier; CreateXml writes all objects
                     // before any influence, which keeps that order. The influence is added before
-                    // its ends are resolved, so an id that is not found leaves that end unset.
+                    // its ends are resolved, and dropped again if an id is not found.
                     case "Influence":
                         try
                         {
@@ -274,6 +274,8 @@ namespace Dcide
                                         break;
                                 }
                             }
+                            if (i.Source == null || i.Destination == null)
+                                Influences.Remove(i);
                         }
                         catch
                         {

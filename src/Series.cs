@@ -144,7 +144,7 @@ namespace Dcide
       values = new List<double>();
       double v = 0.0;
       // Each Value child is appended in document order; a child whose text does not parse is
-      // skipped, so the list can end up shorter than the number of options.
+      // read as 0, so every value stays at its option's index.
       foreach (XmlElement el in element.ChildNodes)
         {
         switch (el.Name)
@@ -155,7 +155,7 @@ namespace Dcide
               v = Double.Parse(el.InnerText);
               values.Add(v);
               }
-            catch { }
+            catch { values.Add(0.0); }
             break;
 
 
@@ -259,12 +259,12 @@ namespace Dcide
 
       XmlElement element = null;
 
-      // Each entry is written through ValueAsString(i), so the saved text follows stringFormat;
-      // with the default two-decimal format, 1.2345 is saved as 1.23 and loads back as 1.23.
+      // Each entry is written in full round-trip form, not in the displayed decimals, so 1.2345
+      // loads back as 1.2345.
       for (int i = 0; i < values.Count; i++)
         {
         element = doc.CreateElement(PROPERTY_VALUE);
-        element.InnerText = this.ValueAsString(i);
+        element.InnerText = values[i].ToString("R");
         node.AppendChild(element);
         }
       }
@@ -360,8 +360,9 @@ namespace Dcide
       {
       if (stringFormat == null)
         stringFormat = "{0:0.00}";
-      // An index outside the list throws ArgumentOutOfRangeException, unlike the Value getter,
-      // which returns 0.
+      // An index outside the list reads 0, as the Value getter does.
+      if ((values == null) || (index >= values.Count))
+        return (String.Format(stringFormat, 0.0));
       return (String.Format(stringFormat, Values[index]));
       }
 
@@ -373,12 +374,14 @@ namespace Dcide
     /// <returns>True is a property was actually changed.</returns>
     override public bool ShowPropertiesDialog()
       {
-      Windows.SeriesDialog form = new Windows.SeriesDialog(this);
-      // Cancel reports no change; otherwise the dialog's Changed flag is returned.
-      if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
-        return (false);
-      else
-        return (form.Changed);
+      using (Windows.SeriesDialog form = new Windows.SeriesDialog(this))
+        {
+        // Cancel reports no change; otherwise the dialog's Changed flag is returned.
+        if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+          return (false);
+        else
+          return (form.Changed);
+        }
       }
 
     #endregion Construction Methods

@@ -470,11 +470,13 @@ namespace Dcide
     /// <returns>True is a property was actually changed.</returns>
     override public bool ShowPropertiesDialog()
       {
-      Windows.VariableDialog form = new Windows.VariableDialog(this);
-      if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
-        return (false);
-      else
-        return (form.Changed);
+      using (Windows.VariableDialog form = new Windows.VariableDialog(this))
+        {
+        if (form.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+          return (false);
+        else
+          return (form.Changed);
+        }
       }
 
 

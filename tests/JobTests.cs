@@ -66,7 +66,8 @@ namespace Dcide.Tests
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             MainForm form = Ui.NewModel("Plan", "Low", "High");
-            Ui.Connect(form, Ui.AddConstant(form, "Rate", "2"), Ui.AddVariable(form, "CmdAddVariable", "Cost", "0"));
+            Ui.Connect(form, Ui.AddConstant(form, "Rate", "2.125"), Ui.AddVariable(form, "CmdAddVariable", "Cost", "0"));
+            Ui.AddSeries(form, "Units", "1.2345", "3");
             Ui.Answer(() => Ui.Call(form, "CmdSaveAs"), Ui.File(Path.Combine(dir, "Saved.mod")));
             Assert.False(Ui.App(form).Dirty);
             var seen = Ui.Answer(() => Ui.Call(form, "CmdExportToExcel"), Ui.File(Path.Combine(dir, "Saved.csv")));
@@ -76,6 +77,9 @@ namespace Dcide.Tests
             MainForm other = new MainForm();
             Ui.Answer(() => Ui.Call(other, "CmdOpen"), Ui.File(Path.Combine(dir, "Saved.mod")));
             Assert.Equal("Rate", Ui.App(other).Model.Constants.Single().Name);
+            // Values keep every decimal, not only the displayed ones.
+            Assert.Equal(2.125, Ui.App(other).Model.Constants.Single().Value);
+            Assert.Equal(new[] { 1.2345, 3 }, Ui.App(other).Model.Series.Single().Values);
             Influence link = Ui.App(other).Model.Influences.Single();
             Assert.Equal("Cost", ((Variable) link.Destination).Name);
             Assert.Equal(2, Ui.Get<ComboBox>(other, "comboBoxOption").Items.Count);
@@ -94,6 +98,11 @@ namespace Dcide.Tests
             Assert.Equal(new[] { "Low", "High", "Mid" }, Ui.App(form).Model.Options);
             Assert.Equal(new[] { 3d, 5d, 0d }, Ui.App(form).Model.Series[0].Values);
             Assert.Equal(3, Ui.Get<ComboBox>(form, "comboBoxOption").Items.Count);
+            // Removing the current last option leaves the series showing 0 for it.
+            Ui.Call(form, "CmdGotoLast");
+            Ui.Answer(() => Ui.Call(form, "CmdProperties"),
+                f => { Ui.Get<ListBox>(f, "listBoxOptions").SelectedIndex = 2; Ui.Press(f, "Remove"); Ui.Press(f, "OK"); });
+            Assert.Equal(0d.ToString("0.00"), units.ValueAsString());
         }
 
         [Fact]
@@ -242,6 +251,22 @@ namespace Dcide.Tests
             Assert.Contains("Error Opening File", seen.Last());
             Assert.Equal(ApplicationState.Initial, Ui.App(form).State);
             Assert.Equal("", Ui.App(form).CurrentFileName);
+
+            // An influence whose source is missing from the file is dropped, and the rest solves.
+            MainForm made = Ui.NewModel("Plan", "Low");
+            Ui.Connect(made, Ui.AddConstant(made, "Rate", "2"), Ui.AddVariable(made, "CmdAddVariable", "Cost", "0"));
+            // Model.SaveXml names the file after the model.
+            file = Path.Combine(Directory.CreateDirectory(file + ".dir").FullName, "Plan.mod");
+            Ui.App(made).Model.SaveXml(file);
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(file);
+            System.Xml.XmlNode constant = doc.SelectSingleNode("//Constant");
+            constant.ParentNode.RemoveChild(constant);
+            doc.Save(file);
+            Ui.Answer(() => Ui.Call(form, "CmdOpen"), Ui.File(file));
+            Assert.Empty(Ui.App(form).Model.Influences);
+            Solve(form);
+            Assert.Equal("Model calculated successfully.", Ui.Get<TextBox>(form, "textBoxSolutionMessage").Text);
         }
 
         [Fact]
