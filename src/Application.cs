@@ -552,7 +552,7 @@ namespace Dcide
             else
             {
                 // Push the current model object onto the undo stack.
-                PushUndoStack2(redoStack[redoTos]);
+                PushUndoStackKeepRedo(redoStack[redoTos]);
 
                 // Pop the redo stack.
                 return redoStack[redoTos--].Duplicate();
@@ -615,8 +615,8 @@ namespace Dcide
                 redoTos++;
                 // When the stack holds ten snapshots (tos 9), entries 1 to 9 shift down and the
                 // new one overwrites index 9, dropping the oldest. PopRedoStack pushes its top
-                // snapshot back onto undo through PushUndoStack2, so the remaining redo entries
-                // survive a redo. It then returns a duplicate and decrements redoTos.
+                // snapshot back onto undo through PushUndoStackKeepRedo, so the remaining redo
+                // entries survive a redo. It then returns a duplicate and decrements redoTos.
                 redoStack[redoTos] = value.Duplicate();
             }
         }
@@ -628,11 +628,11 @@ namespace Dcide
             ClearRedoStack();
 
             // Push the undo stack.
-            PushUndoStack2(value);
+            PushUndoStackKeepRedo(value);
         }
 
         // This method pushes a new object onto the undo stack.
-        private void PushUndoStack2(IApplicationData value)
+        private void PushUndoStackKeepRedo(IApplicationData value)
         {
             // Set the size.
             int size = UNDO_STACK_SIZE - 1;

@@ -82,8 +82,8 @@ namespace Dcide
         private void GraphicalPanel_MouseUp(object sender, MouseEventArgs e)
         {
             MouseButtonDown = false;
-            if (app.Model.ConntectionState == ConnectionState.AbortedIllegal
-                || app.Model.ConntectionState == ConnectionState.Idle)
+            if (app.Model.ConnectionState == ConnectionState.AbortedIllegal
+                || app.Model.ConnectionState == ConnectionState.Idle)
             {
             }
             // Only the SizeAll cursor set by a press on empty space is reset, so a Cross cursor
@@ -102,7 +102,7 @@ namespace Dcide
         {
             if (!MouseButtonDown)
             {
-                if (app.Model.ConntectionState == ConnectionState.WaitingForEnd)
+                if (app.Model.ConnectionState == ConnectionState.WaitingForEnd)
                 {
                     // Paint reads lastMousePos to draw the rubber-band line from the chosen start
                     // object to the pointer.
@@ -125,7 +125,7 @@ namespace Dcide
                 int     newPositionY = 0;
                 // Set true once any selected object was moved; if it stays false the drag pans the
                 // view instead.
-                bool    objectNotSelected = false; // to catch a selection box
+                bool    objectMoved = false;
 
                 if (SnapToGrid)
                 {
@@ -202,13 +202,13 @@ namespace Dcide
                                 resetSize = true;
                             }
                             refreshNeeded = true;
-                            objectNotSelected = true;
+                            objectMoved = true;
                         }
                     }
                 }
                 // Nothing moved, for example after a press on empty space: pan by the pointer
                 // delta, clamped to 0..Maximum. Example: Value 50, pointer moved +20 gives 70.
-                if (!objectNotSelected)
+                if (!objectMoved)
                 {
                     if (HScroll)
                     {
@@ -278,8 +278,8 @@ namespace Dcide
                 if (startObject.WithinBlock(lastMousePos, zoomPercent, HorizontalScroll.Value, VerticalScroll.Value)
                     && (startObject.Selected == true))
                 {
-                    if (app.Model.ConntectionState == ConnectionState.WaitingForEnd
-                        || app.Model.ConntectionState == ConnectionState.WaitingForStart)
+                    if (app.Model.ConnectionState == ConnectionState.WaitingForEnd
+                        || app.Model.ConnectionState == ConnectionState.WaitingForStart)
                     {
                         // A non-empty result is an error text; it is reported and the half-made
                         // connection is dropped.
@@ -325,8 +325,8 @@ namespace Dcide
                     startObject.Selected = true;
                     refreshNeeded = true;
                     insideObject = true;
-                    if (app.Model.ConntectionState == ConnectionState.WaitingForEnd
-                        || app.Model.ConntectionState == ConnectionState.WaitingForStart)
+                    if (app.Model.ConnectionState == ConnectionState.WaitingForEnd
+                        || app.Model.ConnectionState == ConnectionState.WaitingForStart)
                     {
                         msg = app.Model.ProcessInfluence(startObject);
                         if (msg.Length > 0)
@@ -434,12 +434,11 @@ namespace Dcide
         {
             Font     drawFont = new Font("Times New Roman", 12);
             Brush    drawBrush = new SolidBrush(Color.Red);
-            Pen      blackPen = new Pen(Brushes.Silver, 1);
-            Point[]  verticies = new Point[1];
+            Pen      silverPen = new Pen(Brushes.Silver, 1);
             // Less the scroll offset and divided by zoom because the transform scales and shifts
             // it back. Example: zoom 2, pointer (200,100) scrolled by (40,0) gives (120,50), drawn
             // at (200,100).
-            verticies[0] = new Point((int)((lastMousePos.X - AutoScrollPosition.X) / zoomPercent), (int)((lastMousePos.Y - AutoScrollPosition.Y) / zoomPercent));
+            Point    previewPoint = new Point((int)((lastMousePos.X - AutoScrollPosition.X) / zoomPercent), (int)((lastMousePos.Y - AutoScrollPosition.Y) / zoomPercent));
 
             // also scale the display
             Matrix   transformation = new Matrix(1, 0, 0, 1, AutoScrollPosition.X, AutoScrollPosition.Y);
@@ -455,7 +454,7 @@ namespace Dcide
                 {
                     for (int x = GridSize; x < (Width - AutoScrollPosition.X) / zoomPercent; x += GridSize)
                     {
-                        e.Graphics.DrawLine(blackPen, x, y, x + 1, y);
+                        e.Graphics.DrawLine(silverPen, x, y, x + 1, y);
                     }
                 }
             }
@@ -471,17 +470,17 @@ namespace Dcide
                     for (int xValue = 0; xValue < AutoScrollMinSize.Width; xValue += printAreaSize.Width)
                     {
                         buffer = "Page " + pageCounter;
-                        e.Graphics.DrawRectangle(blackPen, xValue, yValue, printAreaSize.Width, printAreaSize.Height);
+                        e.Graphics.DrawRectangle(silverPen, xValue, yValue, printAreaSize.Width, printAreaSize.Height);
                         e.Graphics.DrawString(buffer, drawFont, Brushes.Silver, xValue, yValue);
                         pageCounter++;
                     }
                 }
             }
             // The model is drawn last so it sits above the grid and page outlines.
-            app.Model.Draw(e.Graphics, verticies[0].X, verticies[0].Y);
+            app.Model.Draw(e.Graphics, previewPoint.X, previewPoint.Y);
             drawFont.Dispose();
             drawBrush.Dispose();
-            blackPen.Dispose();
+            silverPen.Dispose();
             transformation.Dispose();
         }
 
@@ -577,12 +576,12 @@ namespace Dcide
             Keys keyChar = e.KeyCode;
             if (keyChar == Keys.Escape)
             {
-                if (app.Model.ConntectionState == ConnectionState.WaitingForStart
-                    || app.Model.ConntectionState == ConnectionState.AbortedIllegal)
+                if (app.Model.ConnectionState == ConnectionState.WaitingForStart
+                    || app.Model.ConnectionState == ConnectionState.AbortedIllegal)
                 {
                     SendExitInfluence("");
                 }
-                else if (app.Model.ConntectionState == ConnectionState.WaitingForEnd)
+                else if (app.Model.ConnectionState == ConnectionState.WaitingForEnd)
                 {
                     app.Model.AbortInfluenceConnection();
                     Invalidate();

@@ -1552,10 +1552,10 @@ namespace Dcide
 				cellLeft += widths[0];
 				
 				// Print the rest of the cells.
-				for (int listViewSolutionColumn = printSolutionColumn, temp = 1; listViewSolutionColumn < lastColumn; listViewSolutionColumn++, temp++) {
+				for (int listViewSolutionColumn = printSolutionColumn, widthIndex = 1; listViewSolutionColumn < lastColumn; listViewSolutionColumn++, widthIndex++) {
 					s = listViewSolution.Items[printSolutionRow + cellBottom].SubItems[listViewSolutionColumn].Text;
-				    PrintCell(g, s, font, cellLeft, cellTop, widths[temp], PRINT_CELL_HEIGHT);
-					cellLeft += widths[temp];
+				    PrintCell(g, s, font, cellLeft, cellTop, widths[widthIndex], PRINT_CELL_HEIGHT);
+					cellLeft += widths[widthIndex];
 				}
 				cellTop += PRINT_CELL_HEIGHT;
 				cellBottom++;
@@ -1596,11 +1596,11 @@ namespace Dcide
 			}
 			
 			// Now print the rest of the columns, based on where the printSolutionColumn had last ended.
-			for (int temp = 0; listViewSolution.Columns.Count > printSolutionColumn + temp; temp++) {
+			for (int columnOffset = 0; listViewSolution.Columns.Count > printSolutionColumn + columnOffset; columnOffset++) {
 				// Columns are added until one would reach printWidth. With printWidth 650 and
 				// every cell 100 wide, the object column and five option columns fit, because a
 				// sixth would end at 700.
-				s = listViewSolution.Columns[printSolutionColumn + temp].Text;
+				s = listViewSolution.Columns[printSolutionColumn + columnOffset].Text;
 				size = g.MeasureString(s, font);
 				cellWidth = (int) size.Width + PRINT_FOOTER_TEXT_TOP;
 				if (cellWidth < PRINT_CELL_MIN_WIDTH) {

@@ -348,7 +348,7 @@ namespace Dcide
             set { verticalOrientation = value; }
         }
 
-        public ConnectionState ConntectionState
+        public ConnectionState ConnectionState
         {
             get {return connectionState;}
         }
@@ -723,7 +723,7 @@ namespace Dcide
             {
                 t = (Variable)v;
                 t.Compile();
-                t.InitializeSolutiuon(options.Count);
+                t.InitializeSolution(options.Count);
 
             }
 

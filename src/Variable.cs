@@ -3,7 +3,7 @@
  * other nodes. Compile parses the equation text into tokens, checking operand and operator order
  * and parenthesis balance, then turns them into a postfix execution stack ordered by precedence.
  * Execute evaluates that stack for the model's current option and stores the result in the
- * solution array. InitializeSolutiuon must size that array before Execute runs, and Compile must
+ * solution array. InitializeSolution must size that array before Execute runs, and Compile must
  * run before Execute, or Execute returns 0. Error and errorMsg collect problems from both stages,
  * and Value reads and writes the solution entry for the current option.
  */
@@ -121,7 +121,7 @@ namespace Dcide
       error = false;
       errorMsg = "";
       // With no stack and no solution yet, Execute returns 0 and Value returns initialValue until
-      // Compile and InitializeSolutiuon run.
+      // Compile and InitializeSolution run.
       execStack = null;
       solutionOrder = 0;
       numPush = 0;
@@ -221,7 +221,7 @@ namespace Dcide
         }
 
       // Compiled and solved state is cleared, so a loaded variable needs Compile and
-      // InitializeSolutiuon before it can be evaluated.
+      // InitializeSolution before it can be evaluated.
       error = false;
       errorMsg = "";
       execStack = null;
@@ -686,7 +686,7 @@ namespace Dcide
     /// Allocates one slot per option, each preset to initialValue, so self-references and Value
     /// reads before evaluation see the initial value; this replaces any earlier solution.
     /// </summary>
-    public void InitializeSolutiuon(int numOptions)
+    public void InitializeSolution(int numOptions)
       {
       solution = new double[numOptions];
       for (int i = 0; i < solution.Length; i++)

@@ -55,7 +55,7 @@ namespace Dcide.Windows
             this.CmdCancel();
         }
 
-        private void ConstantDialog_FormClosing(object sender, FormClosingEventArgs e)
+        private void SeriesDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.ActionClosing();
         }
@@ -342,7 +342,7 @@ namespace Dcide.Windows
             this.MinimizeBox = false;
             this.Name = "SeriesDialog";
             this.Text = "Series";
-            this.FormClosing += new FormClosingEventHandler(this.ConstantDialog_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.SeriesDialog_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownNumDecPos)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewValues)).EndInit();
             this.ResumeLayout(false);

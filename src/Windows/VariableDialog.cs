@@ -132,7 +132,7 @@ namespace Dcide.Windows
             this.ActionUseInput();
         }
 
-        private void ConstantDialog_FormClosing(object sender, FormClosingEventArgs e)
+        private void VariableDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.ActionClosing();
         }
@@ -616,7 +616,7 @@ namespace Dcide.Windows
             this.MinimizeBox = false;
             this.Name = "VariableDialog";
             this.Text = "Variable";
-            this.FormClosing += new FormClosingEventHandler(this.ConstantDialog_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.VariableDialog_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownNumDecPos)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
