@@ -118,7 +118,7 @@ namespace Dcide
         // Object.
         public Application()
         {
-            // Constantcte this object.
+            // Construct this object.
             Construct();
         }
 
@@ -127,14 +127,14 @@ namespace Dcide
         public Application(string applicationName, string applicationRevision,
                           string applicationExecutionPath)
         {
-            // Constantcte this object.
+            // Construct this object.
             Construct(applicationName, applicationRevision, applicationExecutionPath);
         }
 
-        // This method constantcts the member variables and state.
+        // This method constructs the member variables and state.
         public virtual void Construct()
         {
-            // Constantcte the variables.
+            // Construct the variables.
             applicationConfigFileName = "";
             // Every field is reset here, so calling Construct again also discards the model, the
             // history and the recent files.
@@ -167,12 +167,12 @@ namespace Dcide
             state = ApplicationState.Initial;
         }
 
-        // This method constantcts the member variables and state
+        // This method constructs the member variables and state
         // and sets the variables according to the passed parameters.
         public virtual void Construct(string applicationName, string applicationRevision,
                           string applicationExecutionPath)
         {
-            // Constantcte the application object.
+            // Construct the application object.
             Construct();
 
             // Set the application name and path.
@@ -520,7 +520,7 @@ namespace Dcide
         // This method clears the redo stack to its initial state.
         public void ClearRedoStack()
         {
-            // Constantcte the redo stack.
+            // Construct the redo stack.
             redoTos = -1;
             // Slots are set to null, and not only the index reset, so that the cleared snapshots
             // are no longer referenced by the stack.
@@ -534,7 +534,7 @@ namespace Dcide
             // Clear the redo stack first.
             ClearRedoStack();
 
-            // Constantcte the undo stack.
+            // Construct the undo stack.
             undoTos = -1;
             // The redo stack is cleared first because it cannot outlive the undo history it was
             // built from.

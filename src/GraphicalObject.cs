@@ -97,7 +97,7 @@ namespace Dcide
             Construct(o);
         }
 
-        // This contructs the object from an XML Element.
+        // This constructs the object from an XML Element.
         public GraphicalObject(XmlElement element)
         {
             // Only the XML reader runs here, not the parameterless Construct. Fields missing from
@@ -122,7 +122,7 @@ namespace Dcide
             Value = 0;
             NumDecimalPos = 2;
 
-            // Generate an id that can uniquictly identify an object in case names are changed.
+            // Generate an id that can uniquely identify an object in case names are changed.
             id = CreateId();
         }
 
@@ -236,7 +236,7 @@ namespace Dcide
         /// <summary>
         /// Width and Height can be set only internally, through the fields that Draw updates.
         /// </summary>
-        public int Width { get { return width; } } // Red-only.
+        public int Width { get { return width; } } // Read-only.
         public int Height { get { return height; } }
         public bool Selected { get { return selected; } set { selected = value; } }
         /// <summary>
@@ -266,10 +266,10 @@ namespace Dcide
 
         // Because these images are virtual, we can access their members as
         // read-only properties from virtual read-only properties.
-        public virtual int ImageWidth { get { return 0; } } // Red-only.
-        public virtual int ImageHeight { get { return 0; } } // Red-only.
-        public virtual int ImageHalfWidth { get { return 0; } } // Red-only.
-        public virtual int ImageHalfHeight { get { return 0; } } // Red-only.
+        public virtual int ImageWidth { get { return 0; } } // Read-only.
+        public virtual int ImageHeight { get { return 0; } } // Read-only.
+        public virtual int ImageHalfWidth { get { return 0; } } // Read-only.
+        public virtual int ImageHalfHeight { get { return 0; } } // Read-only.
         /// <summary>
         /// This value names the XML element written by CreateXml.
         /// </summary>
@@ -551,7 +551,7 @@ namespace Dcide
             return false;
         }
 
-        // This is a imageplementation of the comparable imageplementation.
+        // This is an implementation of the IComparable interface.
         public virtual int CompareTo(Object obj)
         {
             // Objects are ordered by Name using the culture-sensitive string comparison. obj must
@@ -559,7 +559,7 @@ namespace Dcide
             return Name.CompareTo(((GraphicalObject)obj).Name);
         }
 
-        // This method creates a unique string that will be used to uniquictly
+        // This method creates a unique string that will be used to uniquely
         // identify the symbol.  This method is used to support drag and drop
         // within a treeview.
         public static string CreateId()

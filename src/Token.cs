@@ -47,7 +47,7 @@ namespace Dcide
     /// </summary>
     double value;
 
-    #region Construction MEthods
+    #region Construction Methods
     public Token()
       {
       Construct();
