@@ -1037,12 +1037,9 @@ namespace Dcide
                 System.Diagnostics.ProcessStartInfo proc = new System.Diagnostics.ProcessStartInfo(shortAppPath, "\"" + shortFilePath + "\"");
                 System.Diagnostics.Process.Start(proc);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // Only the final assignment survives, so the caller always receives the fixed
-                // launch-failure message.
-                outputString = ex.Message;
-                outputString = ex.StackTrace;
+                // The caller always receives the fixed launch-failure message.
                 outputString = "Microsoft Excel could not be launched.  Please verify that it was configured.";
                 return outputString;
             }
@@ -1079,14 +1076,12 @@ namespace Dcide
             // Create the image and a graphics object for drawing.
             Image workImage = null;
             Graphics graphics = null;
-            Pen pen = null;
             try
             {
                 // With no objects, or none drawn yet, the size is 0x0, and the Bitmap constructor
                 // throws ArgumentException. The catch below reports that as a message.
                 workImage = new Bitmap(renderWidth, renderHeight);
                 graphics = Graphics.FromImage(workImage);
-                pen = new Pen(Brushes.White);
                 // The whole bitmap is filled with white before the model is drawn, so it has a
                 // solid background.
                 graphics.FillRectangle(Brushes.White, 0, 0, renderWidth, renderHeight);
@@ -1105,9 +1100,7 @@ namespace Dcide
             }
             finally
             {
-                // The pen, the graphics and the bitmap are released whether or not the save worked.
-                if (pen != null)
-                    pen.Dispose();
+                // The graphics and the bitmap are released whether or not the save worked.
                 if (graphics != null)
                     graphics.Dispose();
                 if (workImage != null)
@@ -1142,8 +1135,7 @@ namespace Dcide
         private static string ToShortPathName(string longName)
         {
             StringBuilder s = new StringBuilder(256);
-            int bufSize = s.Capacity;
-            int result = GetShortPathName(longName, s, bufSize);
+            GetShortPathName(longName, s, s.Capacity);
             return s.ToString();
         }
     }

@@ -352,10 +352,9 @@ namespace Dcide
             doc.Load(fileName);
 
             // Pass the lowest node to the construct for this class.
-            XmlElement elem = (XmlElement)doc.LastChild;
             // The last child of the document is taken as the object element, which is the root
             // after the declaration.
-            Construct(elem);
+            Construct((XmlElement)doc.LastChild);
         }
 
         // This method draws the image on the graphics object.
@@ -507,18 +506,9 @@ namespace Dcide
         // This determines whether the wire at this point contains this object.
         public bool WireWithin(Point point)
         {
-            // First determine a containment check.
-            int x = point.X;
             // Unlike WithinBlock, no zoom or scroll is applied here, so the point must already be
             // in model coordinates.
-            int y = point.Y;
-            int minX = Left;
-            int maxX = Right;
-            int minY = Top;
-            int maxY = Bottom;
-
-            // Return the results of the containment check.
-            return x >= minX && x <= maxX && y >= minY && y <= maxY;
+            return point.X >= Left && point.X <= Right && point.Y >= Top && point.Y <= Bottom;
         }
 
         // This method determines if a line intersects this object.

@@ -269,11 +269,8 @@ namespace Dcide
             previousMousePos = new Point(e.X, e.Y);
 
             // see if already active
-            GraphicalObject startObject;
-            Influence  startInfluence;
-            foreach (GraphicalObject go in app.Model.Objects.Values)
+            foreach (GraphicalObject startObject in app.Model.Objects.Values)
             {
-                startObject = go;
                 // The hit-test receives the zoom and the scroll values along with the panel point.
                 if (startObject.WithinBlock(lastMousePos, zoomPercent, HorizontalScroll.Value, VerticalScroll.Value)
                     && (startObject.Selected == true))
@@ -305,9 +302,8 @@ namespace Dcide
                     return;
                 }
             }
-            foreach (Influence ie in app.Model.Influences)
+            foreach (Influence startInfluence in app.Model.Influences)
             {
-                startInfluence = ie;
                 if (startInfluence.WithinBlock(lastMousePos, zoomPercent, HorizontalScroll.Value, VerticalScroll.Value)
                     && (startInfluence.Selected == true))
                 {
@@ -317,9 +313,8 @@ namespace Dcide
             }
             // Every object under the pointer is selected, so overlapping objects can all be picked
             // by one click; the others are deselected unless Ctrl or Shift is held.
-            foreach (GraphicalObject go in app.Model.Objects.Values)
+            foreach (GraphicalObject startObject in app.Model.Objects.Values)
             {
-                startObject = go;
                 if (startObject.WithinBlock(lastMousePos, zoomPercent, HorizontalScroll.Value, VerticalScroll.Value))
                 {
                     startObject.Selected = true;
@@ -355,9 +350,8 @@ namespace Dcide
                 }
             }
             // Same selection rule for influences, after objects, so one click can select both.
-            foreach (Influence ie in app.Model.Influences)
+            foreach (Influence startInfluence in app.Model.Influences)
             {
-                startInfluence = ie;
                 if (startInfluence.WithinBlock(lastMousePos, zoomPercent, HorizontalScroll.Value, VerticalScroll.Value))
                 {
                     startInfluence.Selected = true;
@@ -433,7 +427,6 @@ namespace Dcide
         private void GraphicalPanel_Paint(object sender, PaintEventArgs e)
         {
             Font     drawFont = new Font("Times New Roman", 12);
-            Brush    drawBrush = new SolidBrush(Color.Red);
             Pen      silverPen = new Pen(Brushes.Silver, 1);
             // Less the scroll offset and divided by zoom because the transform scales and shifts
             // it back. Example: zoom 2, pointer (200,100) scrolled by (40,0) gives (120,50), drawn
@@ -479,7 +472,6 @@ namespace Dcide
             // The model is drawn last so it sits above the grid and page outlines.
             app.Model.Draw(e.Graphics, previewPoint.X, previewPoint.Y);
             drawFont.Dispose();
-            drawBrush.Dispose();
             silverPen.Dispose();
             transformation.Dispose();
         }

@@ -162,8 +162,8 @@ namespace Dcide
 			// Gives the panel one printed page's worth of area to outline, using the same margin
 			// formula CmdPrint uses for diagram tiles. With page bounds of 850 by 1100 and
 			// margins of 100 all round, this is 650 by 900.
-			graphicalPanelMain.PrintAreaSize = new Size((int) (printDocumentDiagram.DefaultPageSettings.Bounds.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right),
-            										   (int) (printDocumentDiagram.DefaultPageSettings.Bounds.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom));
+			graphicalPanelMain.PrintAreaSize = new Size(printDocumentDiagram.DefaultPageSettings.Bounds.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right,
+            										   printDocumentDiagram.DefaultPageSettings.Bounds.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom);
 			// Status messages from the panel go to the status bar, and the panel can end influence
 			// mode by itself through ExitInfluenceMode.
 			graphicalPanelMain.Message += new EventHandler(graphicalPanelMain_Message);
@@ -590,7 +590,7 @@ namespace Dcide
 				return;
 			}
        		app.Model.AddObject(constant);
-       		app.PushUndoStack((Model) app.Model);
+       		app.PushUndoStack(app.Model);
 			TreeNode objectNode = new TreeNode(constant.Name, TREE_NODE_CONSTANT, TREE_NODE_CONSTANT);
 			objectNode.Tag = constant;
 			constantsNode.Nodes.Add(objectNode);
@@ -635,7 +635,7 @@ namespace Dcide
 				return;
 			}
 			app.Model.AddObject(variable);
-			app.PushUndoStack((Model) app.Model);
+			app.PushUndoStack(app.Model);
 			TreeNode objectNode = new TreeNode(variable.Name, TREE_NODE_SELFREFERENCE, TREE_NODE_SELFREFERENCE);
 			objectNode.Tag = variable;
 			variablesNode.Nodes.Add(objectNode);
@@ -652,7 +652,7 @@ namespace Dcide
 				return;
 			}
 			app.Model.AddObject(series);
-			app.PushUndoStack((Model) app.Model);
+			app.PushUndoStack(app.Model);
 			TreeNode objectNode = new TreeNode(series.Name, TREE_NODE_SERIES, TREE_NODE_SERIES);
 			objectNode.Tag = series;
 			seriesNode.Nodes.Add(objectNode);
@@ -670,7 +670,7 @@ namespace Dcide
 				return;
 			}
 			app.Model.AddObject(variable);
-			app.PushUndoStack((Model) app.Model);
+			app.PushUndoStack(app.Model);
 			TreeNode objectNode = new TreeNode(variable.Name, TREE_NODE_VARIABLE, TREE_NODE_VARIABLE);
 			objectNode.Tag = variable;
 			variablesNode.Nodes.Add(objectNode);
@@ -755,7 +755,6 @@ namespace Dcide
 			// that mention it.
 			Variable variable = null;
 			bool changed = false;
-			string id = "";
 			
 			//Delete any influences that are selected.	And then update the equation for the destination objects.
 			for (int i=app.Model.Influences.Count-1; i>=0; i--) {
@@ -773,8 +772,7 @@ namespace Dcide
 			
 			// Delete any objects that are selected.
 			List<string> ids = new List<string>();
-			foreach (string toBeDeletedId in app.Model.Objects.Keys) {
-				id = toBeDeletedId;
+			foreach (string id in app.Model.Objects.Keys) {
 				if (app.Model.Objects[id].Selected) {
 					ids.Add(id);
 
@@ -795,8 +793,7 @@ namespace Dcide
 			// of that collection (i.e. app.Model.Objects), we put them in a list and
 			// iterate over that similarly-sized list to remove the objects from the
 			// collection.
-			foreach (string removedId in ids) {
-				id = removedId;
+			foreach (string id in ids) {
 				app.Model.Objects.Remove(id);
 				changed = true;
 			}
@@ -806,8 +803,7 @@ namespace Dcide
 			for (int i=app.Model.Constants.Count-1; i>=0; i--) {
 				if (app.Model.Constants[i].Selected) {
 					foreach (Variable currentVariable in app.Model.Variables) {
-						variable = (Variable) currentVariable;
-						variable.Equation = variable.Equation.Replace(app.Model.Constants[i].Id, "");
+						currentVariable.Equation = currentVariable.Equation.Replace(app.Model.Constants[i].Id, "");
 					}
 					app.Model.Constants.RemoveAt(i);
 					changed = true;
@@ -819,8 +815,7 @@ namespace Dcide
 			for (int i=app.Model.Series.Count-1; i>=0; i--) {
 				if (app.Model.Series[i].Selected) {
 					foreach (Variable currentVariable in app.Model.Variables) {
-						variable = (Variable) currentVariable;
-						variable.Equation = variable.Equation.Replace(app.Model.Series[i].Id, "");
+						currentVariable.Equation = currentVariable.Equation.Replace(app.Model.Series[i].Id, "");
 					}
 					app.Model.Series.RemoveAt(i);
 					changed = true;
@@ -834,8 +829,7 @@ namespace Dcide
 					// Removal happens after this foreach completes, so the Variables list is not
 					// changed while it is being enumerated.
 					foreach (Variable currentVariable in app.Model.Variables) {
-						variable = (Variable) currentVariable;
-						variable.Equation = variable.Equation.Replace(app.Model.Variables[i].Id, "");
+						currentVariable.Equation = currentVariable.Equation.Replace(app.Model.Variables[i].Id, "");
 					}
 					app.Model.Variables.RemoveAt(i);
 					changed = true;
@@ -912,10 +906,9 @@ namespace Dcide
 		// Command to handle exporting the model to Excel.
 		private void CmdExportToExcel()
 		{
-			string result = "";
 			// ExportToExcel reports success with an empty string and failure with the error text.
 			// CmdSaveDiagram follows the same convention with SaveImage.
-			result = app.ExportToExcel();
+			string result = app.ExportToExcel();
 			if (result.Length > 0) {
 				app.DisplayErrorMessage("Export to Excel", "Error: " + result);
 			}
@@ -1120,8 +1113,8 @@ namespace Dcide
 				printSolutionRow = 0;
 				
 				// Prepare the page boundaries.
-				printWidth = (int) (printDocumentSolution.DefaultPageSettings.Bounds.Width - printDocumentSolution.DefaultPageSettings.Margins.Left - printDocumentSolution.DefaultPageSettings.Margins.Right);
-				printHeight = (int) (printDocumentSolution.DefaultPageSettings.Bounds.Height - printDocumentSolution.DefaultPageSettings.Margins.Top - printDocumentSolution.DefaultPageSettings.Margins.Bottom);
+				printWidth = printDocumentSolution.DefaultPageSettings.Bounds.Width - printDocumentSolution.DefaultPageSettings.Margins.Left - printDocumentSolution.DefaultPageSettings.Margins.Right;
+				printHeight = printDocumentSolution.DefaultPageSettings.Bounds.Height - printDocumentSolution.DefaultPageSettings.Margins.Top - printDocumentSolution.DefaultPageSettings.Margins.Bottom;
 			} else {
 				// Prepare to print the document.
 				dialog.Document = printDocumentDiagram;
@@ -1141,8 +1134,8 @@ namespace Dcide
 						printSizeX = graphicalObject.Right;
 					}
 				}
-				printWidth = (int) (printDocumentDiagram.DefaultPageSettings.Bounds.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right);
-				printHeight = (int) (printDocumentDiagram.DefaultPageSettings.Bounds.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom);
+				printWidth = printDocumentDiagram.DefaultPageSettings.Bounds.Width - printDocumentDiagram.DefaultPageSettings.Margins.Left - printDocumentDiagram.DefaultPageSettings.Margins.Right;
+				printHeight = printDocumentDiagram.DefaultPageSettings.Bounds.Height - printDocumentDiagram.DefaultPageSettings.Margins.Top - printDocumentDiagram.DefaultPageSettings.Margins.Bottom;
 				printLeft = 0;
 				printTop = 0;
 			}
@@ -1304,8 +1297,7 @@ namespace Dcide
 			if (fileName.Length > 0) {
 				// The model takes its name from the chosen file: "budget.mod" makes the model name
 				// "budget".
-				string name = Application.GetFilenameWithoutExtension(fileName);
-				app.Model.Name = name;
+				app.Model.Name = Application.GetFilenameWithoutExtension(fileName);
 				app.CurrentFileName = fileName;
 				CmdSave();
 			}
@@ -1464,7 +1456,7 @@ namespace Dcide
 			// The width comes from the document's own page settings, so the header line spans the
 			// area inside the margins.
 			int left = doc.DefaultPageSettings.Margins.Left;
-			int width = (int) (doc.DefaultPageSettings.Bounds.Width - left - doc.DefaultPageSettings.Margins.Right);
+			int width = doc.DefaultPageSettings.Bounds.Width - left - doc.DefaultPageSettings.Margins.Right;
 			System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 12);
 			
 			// Draw the title at the very top of the page.
@@ -1481,9 +1473,9 @@ namespace Dcide
 			// height is the content height inside the margins. Since the origin is at the top
 			// margin, height + 5 and height + 10 fall in the bottom margin.
 			int left = doc.DefaultPageSettings.Margins.Left;
-			int width = (int) (doc.DefaultPageSettings.Bounds.Width - left - doc.DefaultPageSettings.Margins.Right);
+			int width = doc.DefaultPageSettings.Bounds.Width - left - doc.DefaultPageSettings.Margins.Right;
 			int top = doc.DefaultPageSettings.Margins.Top;
-			int height = (int) (doc.DefaultPageSettings.Bounds.Height - top - doc.DefaultPageSettings.Margins.Bottom);
+			int height = doc.DefaultPageSettings.Bounds.Height - top - doc.DefaultPageSettings.Margins.Bottom;
 			System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 12);
 			
 			// Draw a line above the footer.

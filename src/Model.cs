@@ -438,8 +438,7 @@ namespace Dcide
             // What if the user renamed the file outside of the application?
             // Use the file name for the name instead of the value
             // from the contents.
-            string name = Application.GetFilenameWithoutExtension(fileName);
-            Name = name;
+            Name = Application.GetFilenameWithoutExtension(fileName);
 
 
 
@@ -718,12 +717,10 @@ namespace Dcide
 
 
             // Compile each variable.
-            Variable t = null;
             foreach (Variable v in Variables)
             {
-                t = (Variable)v;
-                t.Compile();
-                t.InitializeSolution(options.Count);
+                v.Compile();
+                v.InitializeSolution(options.Count);
 
             }
 
@@ -737,16 +734,15 @@ namespace Dcide
             {
                 foreach (Variable v in Variables)
                 {
-                    t = (Variable)v;
-                    if (t.Error)
+                    if (v.Error)
                     {
                         continue;
                     }
 
-                    t.Execute();
-                    if (t.Error)
+                    v.Execute();
+                    if (v.Error)
                     {
-                        results += t.ErrorMsg + NL;
+                        results += v.ErrorMsg + NL;
                     }
                 }
             }
@@ -867,8 +863,7 @@ namespace Dcide
         /// </summary>
         public IApplicationData Duplicate()
         {
-            Model m = new Model(this);
-            return m;
+            return new Model(this);
         }
 
 

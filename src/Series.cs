@@ -102,12 +102,8 @@ namespace Dcide
 
       // Values are copied into a new list, so edits to the copy do not reach the original.
       values = new List<double>();
-      double x;
       foreach (double v in o.values)
-        {
-        x = (double)v;
-        values.Add(x);
-        }
+        values.Add(v);
       }
 
 
@@ -142,7 +138,6 @@ namespace Dcide
       base.Construct(element);
 
       values = new List<double>();
-      double v = 0.0;
       // Each Value child is appended in document order; a child whose text does not parse is
       // read as 0, so every value stays at its option's index.
       foreach (XmlElement el in element.ChildNodes)
@@ -152,8 +147,7 @@ namespace Dcide
           case PROPERTY_VALUE:
             try
               {
-              v = Double.Parse(el.InnerText);
-              values.Add(v);
+              values.Add(Double.Parse(el.InnerText));
               }
             catch { values.Add(0.0); }
             break;

@@ -99,7 +99,7 @@ namespace Dcide
     public void Construct(char text, int type, int precidence)
       {
       // The char is stored as a one-character string, so '+' becomes "+".
-      this.text = ((char)text).ToString();
+      this.text = text.ToString();
       this.type = type;
       this.precidence = precidence;
       value = 0;

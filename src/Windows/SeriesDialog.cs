@@ -123,7 +123,6 @@ namespace Dcide.Windows
         /// </summary>
         private void CmdOk()
         {
-            double val = 0;
             string choice = "";
             string temp = "";
             int r;
@@ -133,7 +132,7 @@ namespace Dcide.Windows
                 {
                     choice = this.dataGridViewValues.Rows[r].Cells[0].Value.ToString();
                     temp = this.dataGridViewValues.Rows[r].Cells[1].Value.ToString();
-                    val = Double.Parse(temp);
+                    Double.Parse(temp);
                 }
             }
             catch

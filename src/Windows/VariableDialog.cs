@@ -192,11 +192,9 @@ namespace Dcide.Windows
         /// </summary>
         private void CmdOk()
         {
-            double val = 0;
-
             try
             {
-                val = Double.Parse(this.textBoxInitialValue.Text.Trim());
+                Double.Parse(this.textBoxInitialValue.Text.Trim());
             }
             catch
             {
@@ -240,18 +238,16 @@ namespace Dcide.Windows
             // Edits go to a copy first, so a failed compile leaves the variable untouched.
             // Updating the copy sets changed, and it is reset so only the update made at closing
             // counts.
-            Variable temp = new Variable(this.o);
-            UpdateVariable(temp);
+            Variable copy = new Variable(this.o);
+            UpdateVariable(copy);
             this.changed = false;
 
             // Compile returns true on error, with the message in ErrorMsg; on success the OK
             // result makes ActionClosing apply the edits to the real variable.
-            bool err = temp.Compile();
-
-            if (err)
+            if (copy.Compile())
             {
                 MessageBox.Show(
-                    temp.ErrorMsg,
+                    copy.ErrorMsg,
                     "Equation Error",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);
@@ -334,10 +330,8 @@ namespace Dcide.Windows
             //   variables' names) are changed first
             GraphicalObject[] objs = new GraphicalObject[var.Model.Objects.Count];
             int i = 0;
-            GraphicalObject obj;
-            foreach (GraphicalObject temp in var.Model.Objects.Values)
+            foreach (GraphicalObject obj in var.Model.Objects.Values)
             {
-                obj = temp;
                 objs[i++] = obj;
             }
             // Example: with objects named TotalCost and Cost, TotalCost is replaced first;
@@ -345,9 +339,8 @@ namespace Dcide.Windows
             SortObjects(objs);
 
             // update the equation with the object's id
-            foreach (GraphicalObject objTemp in objs)
+            foreach (GraphicalObject obj in objs)
             {
-                obj = objTemp;
                 if (newEquation.IndexOf(obj.Name) >= 0)
                 {
                     newEquation = newEquation.Replace(obj.Name, obj.Id);
