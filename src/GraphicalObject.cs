@@ -385,7 +385,7 @@ namespace Dcide
             SizeF s2 = new SizeF(0, 0);
 
             // Draw the name below the image.
-            Font drawFont = new Font(GraphicalObject.TEXT_FONT_NAME, 10);
+            Font drawFont = new Font(GraphicalObject.TEXT_FONT_NAME, TEXT_SIZE);
 
             // Store the size of the name text.
             s1 = g.MeasureString(Name, drawFont);

@@ -1029,7 +1029,7 @@ namespace Dcide
 			string oldFileName = app.CurrentFileName;
 			string oldPath = app.CurrentPath;
 			// An empty string means the user cancelled. The filter lists .mod files first.
-			string fileName = app.AcquireOpenFileName("Open Decision Model", "", "Model (*.mod)|*.mod|All Files (*.*)|*.*");
+			string fileName = app.AcquireOpenFileName("Open Decision Model", "", Application.FILE_FILTER);
 			if (fileName.Length == 0) {
 				return;
 			}
@@ -1293,7 +1293,7 @@ namespace Dcide
 			string fileName = app.AcquireSaveFileName("Save Decision Model", 
 			                                          app.CurrentFileName,
 			                                          app.Model.Name + ".mod",
-			                                          "Model (*.mod)|*.mod|All Files (*.*)|*.*");
+			                                          Application.FILE_FILTER);
 			if (fileName.Length > 0) {
 				// The model takes its name from the chosen file: "budget.mod" makes the model name
 				// "budget".
@@ -1572,7 +1572,7 @@ namespace Dcide
 			size = g.MeasureString(s, font);
 			// A header cell is its measured text width plus 10 pixels, but no narrower than
 			// PRINT_CELL_MIN_WIDTH.
-			cellWidth = (int) size.Width + PRINT_FOOTER_TEXT_TOP;
+			cellWidth = (int) size.Width + 2 * PRINT_CELL_PADDING;
 			if (cellWidth < PRINT_CELL_MIN_WIDTH) {
 				cellWidth = PRINT_CELL_MIN_WIDTH;
 			}
@@ -1594,7 +1594,7 @@ namespace Dcide
 				// sixth would end at 700.
 				s = listViewSolution.Columns[printSolutionColumn + columnOffset].Text;
 				size = g.MeasureString(s, font);
-				cellWidth = (int) size.Width + PRINT_FOOTER_TEXT_TOP;
+				cellWidth = (int) size.Width + 2 * PRINT_CELL_PADDING;
 				if (cellWidth < PRINT_CELL_MIN_WIDTH) {
 					cellWidth = PRINT_CELL_MIN_WIDTH;
 				}
