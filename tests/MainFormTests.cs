@@ -1,5 +1,5 @@
 /*
- * One short test a job of the main window, driving MainForm's own commands in Xvfb.
+ * Tests of the main window, driving MainForm's own commands in Xvfb.
  */
 using System;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Dcide.Tests
 {
-    public class JobTests
+    public class MainFormTests
     {
         [Fact]
         public void StartShowsSplashThenTreeAndTabs()
