@@ -335,7 +335,7 @@ namespace Dcide
 
 
     /// <summary>
-    /// The zero based column in the data table to put the value.
+    /// How many times ExecutionOrder has raised this variable's SolutionOrder during a solve.
     /// </summary>
     public int NumPush
       {

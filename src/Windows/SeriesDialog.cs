@@ -118,28 +118,28 @@ namespace Dcide.Windows
         }
 
         /// <summary>
-        /// Parses every value cell before the other checks. On the first failure, choice and temp
+        /// Parses every value cell before the other checks. On the first failure, choice and text
         /// still hold that row's option and text, so the message names them.
         /// </summary>
         private void CmdOk()
         {
             string choice = "";
-            string temp = "";
+            string text = "";
             int r;
             try
             {
                 for (r = 0; r < this.dataGridViewValues.Rows.Count; r++)
                 {
                     choice = this.dataGridViewValues.Rows[r].Cells[0].Value.ToString();
-                    temp = this.dataGridViewValues.Rows[r].Cells[1].Value.ToString();
-                    Double.Parse(temp);
+                    text = this.dataGridViewValues.Rows[r].Cells[1].Value.ToString();
+                    Double.Parse(text);
                 }
             }
             catch
             {
                 MessageBox.Show(
                       "The value entered for "
-                    + choice + ", " + temp
+                    + choice + ", " + text
                     + ", is not a valid number.  The value must be "
                     + "a valid number.",
                     "Data Entry Error",
